@@ -33,7 +33,7 @@ namespace clNozzle
 
 				CC=(KE+Math.Pow(SRatio, 2)-1);
 				// Dynamic pressure times loss sum, e.g. KE=1, SRatio=0.5, RO=1000, vel=2 gives
-				// 1.25*1000*4/2=2500. The CC argument is overwritten, so its input value is
+				// 0.25*1000*4/2=500. The CC argument is overwritten, so its input value is
 				// ignored.
 				rC=CC*RO*Math.Pow(vel,2)/2;
 

@@ -10,7 +10,7 @@ namespace clNozzle
 		/// Sentinel start value; a method that fails before assigning its result returns this
 		/// rather than a plausible number.
 		/// </summary>
-		private const double EXTREME=-1.0000000409184788e+35;
+		private const double EXTREME=-1E+35F;
 
 		#region Check Velocity
 

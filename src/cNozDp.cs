@@ -9,7 +9,7 @@ namespace clNozzle
 		/// Sentinel returned by every method here when a step fails, so callers must test lngErr
 		/// rather than the value.
 		/// </summary>
-		private const double EXTREME=-1.0000000409184788e+35;
+		private const double EXTREME=-1E+35F;
 
 		public static double GetDpNozIN( double REY, double vel, double RO, double SRatio, double CC, 
 			ref long lngErr, ref string sErrMsg)

@@ -5,7 +5,7 @@ namespace clNozzle.Tests
 {
 	public class cNozDpTests
 	{
-		private const double EXTREME=-1.0000000409184788e+35;
+		private const double EXTREME=-1E+35F;
 
 		// With RO=2 and vel=1 the pressure drop equals the loss sum CC.
 		[Theory]

@@ -18,7 +18,6 @@ namespace clNozzle
 		{
 			
 			double velIn=EXTREME;
-			String st="";
 
 			lngErr=0;
 
@@ -26,9 +25,8 @@ namespace clNozzle
 			// W0711 to sErrMsg and never sets lngErr, and Vmin is not checked.
 			velIn=cUtilTherm.Get_Gt( cUtilTherm.Get_rWMT(rWM, NC, NC, NC_ON, 1),  DNozIn) / ROV;
 
-			st="W0711";
 			if( velIn>Vmax)
-				sErrMsg=cExceptions.FormatMessage( sErrMsg, st, velIn.ToString("0.00"),  Vmax.ToString("0.00"));
+				sErrMsg=cExceptions.FormatMessage( sErrMsg, "W0711", velIn.ToString("0.00"),  Vmax.ToString("0.00"));
 			
 		}
 		#endregion

@@ -135,7 +135,7 @@ namespace clNozzle
 
 			double rC=EXTREME;
 			double KC=EXTREME;
-			double f1=EXTREME;
+			double lambda=EXTREME;
 
 			string ThisMethod="GetDpNozOUT";
 
@@ -148,12 +148,12 @@ namespace clNozzle
 				// Stops before the lambda and loss calculation when the contraction lookup failed.
 				if( lngErr>0)return rC;
 
-				f1=GetLambda(RRatio);
+				lambda=GetLambda(RRatio);
 				if( lngErr>0)return rC;
 
 
 				// CC = 1 - SRatio^2 + lambda*KC; the CC argument value is ignored.
-				CC=(1 - Math.Pow(SRatio, 2) + f1 * KC);
+				CC=(1 - Math.Pow(SRatio, 2) + lambda * KC);
 				rC=CC*RO*Math.Pow(vel,2)/2;
 
 				return rC;
@@ -171,7 +171,7 @@ namespace clNozzle
 			double[] Values0=new double[5];
 			double[] Values1=new double[2];
 			double[] REYValues=new double[5];
-			double[] RRValues=new double[6];
+			double[] SRValues=new double[6];
 
 			double rC=EXTREME;
 			double REmax=EXTREME;
@@ -208,10 +208,10 @@ namespace clNozzle
 						//0.9			0.476	0.305	0.263	0.195	0.115
 						//0.95			0.283	0.203	0.181	0.145	0.1
 
-						RRValues=new double[]{0, 0.3, 0.6, 0.8, 0.9, 0.95 };
+						SRValues=new double[]{0, 0.3, 0.6, 0.8, 0.9, 0.95 };
 						REYValues=new double[] { 100, 200, 300, 1000, 2000};
 
-						Utilities.FindComponent(SRatio, RRValues, ref index, ref indLow, ref indSup);
+						Utilities.FindComponent(SRatio, SRValues, ref index, ref indLow, ref indSup);
 
 						switch(index)
 						{
@@ -279,13 +279,13 @@ namespace clNozzle
 		}
 
 
-		private static double TurbContrFactor( double RR)
+		private static double TurbContrFactor( double SRatio)
 		{
 			double rC=EXTREME;
 
 			//Equation fit 	TurbContrFactor
-			//y= 1.888*RR^4-2.868*RR^3+0.812*RR^2-0.412*RR+0.580
-			rC=1.888*Math.Pow(RR, 4)-2.868*Math.Pow(RR, 3)+0.812*Math.Pow(RR, 2)-0.412*RR+0.58;
+			//y= 1.888*SRatio^4-2.868*SRatio^3+0.812*SRatio^2-0.412*SRatio+0.580
+			rC=1.888*Math.Pow(SRatio, 4)-2.868*Math.Pow(SRatio, 3)+0.812*Math.Pow(SRatio, 2)-0.412*SRatio+0.58;
 
 			// Results under 0.0001 are set to zero so the factor never goes negative.
 			if( rC< 0.0001)
